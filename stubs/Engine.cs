@@ -13,8 +13,9 @@ namespace UnityEngine {
 
 		// Every URL that Application.OpenURL would have opened, in order.
 		public static List<string> openedURLs = new List<string>();
+		// Every object of the scene, for the host to see.
+		public static List<GameObject> scene = new List<GameObject>();
 
-		internal static List<GameObject> scene = new List<GameObject>();
 		internal static List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
 		internal static string levelToLoad;
 		static List<string> levels = new List<string>();

@@ -37,6 +37,13 @@ public abstract class Scene {
 		return player.gameObject.AddComponent<AudioSource>();
 	}
 
+	protected static musicPlayerScript MusicPlayer () {
+		musicPlayerScript player = Make<musicPlayerScript>("music", "musicPlayer");
+		player.tracks = new[] { new AudioClip { name = "track0" }, new AudioClip { name = "track1" } };
+		player.gameObject.AddComponent<AudioSource>();
+		return player;
+	}
+
 	// Frames of an eighth of a second.
 	protected static void Run (float seconds) {
 		for (int i = 0; i < Math.Max(1, seconds * 8); i++) Engine.Frame(0.125f);
