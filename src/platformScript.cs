@@ -13,12 +13,12 @@ public class platformScript : MonoBehaviour {
 	
 	public virtual void  Update (){
         if (Application.loadedLevelName =="level_3_8") {
-			// Speeds ramp linearly from 0 to full over the first 5 seconds; at 2.5 seconds speed
+			// Speeds ramp linearly from 0 to full over the level's first 5 seconds; at 2.5 seconds speed
 			// is 0.5.
 			if (animation["level_3_8_1"])
-			    animation["level_3_8_1"].speed = Mathf.Max(Mathf.Min(Time.time/5, 1),0);
+			    animation["level_3_8_1"].speed = Mathf.Max(Mathf.Min(Time.timeSinceLevelLoad/5, 1),0);
 			if (animation["level_3_8_2"])
-	        	animation["level_3_8_2"].speed = Mathf.Max(Mathf.Min(Time.time/5, 1),0);
+	        	animation["level_3_8_2"].speed = Mathf.Max(Mathf.Min(Time.timeSinceLevelLoad/5, 1),0);
         }
 	}
 	

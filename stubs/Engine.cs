@@ -36,7 +36,7 @@ namespace UnityEngine {
 			openedURLs.Clear();
 			levelToLoad = null;
 			frameCount = 0;
-			Time.time = Time.deltaTime = 0;
+			Time.time = Time.deltaTime = Time.levelLoadTime = 0;
 			Application.loadedLevelName = "";
 			SetMouse(new Vector3(), false);
 			Input.heldBefore = false;
@@ -156,6 +156,7 @@ namespace UnityEngine {
 				if (!root.kept) Remove(go);
 			}
 			Application.loadedLevelName = name;
+			Time.levelLoadTime = Time.time;
 			if (!levels.Contains(name)) levels.Add(name);
 			foreach (GameObject go in scene.ToList()) go.Send("OnLevelWasLoaded", true, levels.IndexOf(name));
 		}

@@ -42,6 +42,8 @@ namespace UnityEngine {
 	public static class Time {
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
+		public static float timeSinceLevelLoad => time - levelLoadTime;
+		internal static float levelLoadTime;
 		public static float timeScale { get; set; } = 1;
 	}
 

@@ -134,4 +134,20 @@ public class StartTests : Scene {
 		Engine.Click(reflections.gameObject);
 		Assert.Equal(asked, reflections.restartNeededWindow.activeSelf);
 	}
+
+	[Fact]
+	public void OnePurchasesAnchorIsKeptAndLoadsThePurchases () {
+		GameObject first = Make<inappAnchorScript>("inappAnchor", "inappAnchor").gameObject;
+		Run(0);
+		Assert.True(AndroidPurchases.loaded);
+		Application.LoadLevel("level_1_1");
+		Run(0);
+		Application.LoadLevel("mainMenu");
+		Run(0);
+		GameObject second = Make<inappAnchorScript>("inappAnchor", "inappAnchor").gameObject;
+		Run(0);
+		Assert.True(first);
+		Assert.False(second);
+		Assert.NotEqual(1, PlayerPrefs.GetInt("premium"));
+	}
 }
