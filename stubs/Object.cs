@@ -144,8 +144,6 @@ namespace UnityEngine {
 		public Animation animation => gameObject.animation;
 		public Renderer renderer => gameObject.renderer;
 		public Collider collider => gameObject.collider;
-		public Rigidbody rigidbody => gameObject.rigidbody;
-		public GUITexture guiTexture => gameObject.guiTexture;
 
 		public Component GetComponent (Type type) { return gameObject.GetComponent(type); }
 

@@ -10,7 +10,7 @@ public class InGameTests : Scene {
 		platformScript platform = Make<platformScript>("platform");
 		platform.gameObject.AddComponent<Rigidbody>();
 		Run(0);
-		Assert.Null(platform.rigidbody);
+		Assert.Null(platform.gameObject.rigidbody);
 	}
 
 	[Fact]
@@ -23,7 +23,7 @@ public class InGameTests : Scene {
 		Animation clips = Clips(platform.gameObject, "level_3_8_1", "level_3_8_2");
 		Run(2.5f);
 		Assert.Equal((0.5f, 0.5f), (clips["level_3_8_1"].speed, clips["level_3_8_2"].speed));
-		Assert.NotNull(platform.rigidbody);
+		Assert.NotNull(platform.gameObject.rigidbody);
 		Run(5);
 		Assert.Equal(1f, clips["level_3_8_2"].speed);
 	}

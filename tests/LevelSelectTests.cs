@@ -83,11 +83,7 @@ public class LevelSelectTests : Scene {
 		credits = Make<TextMesh>("coins");
 		credits.gameObject.AddComponent<coinIndicatorScript>();
 		plusCoin = Make<plusCoinScript>(plusCoinName).gameObject;
-		GameObject button = new GameObject(type.Name);
-		button.AddComponent<BoxCollider>();
-		Component script = button.AddComponent(type.Name);
-		type.GetField("coinIndicator").SetValue(script, credits.gameObject);
-		type.GetField("plusCoin").SetValue(script, plusCoin);
+		Component script = Button(type, ("coinIndicator", credits.gameObject), ("plusCoin", plusCoin));
 		return script;
 	}
 

@@ -6,12 +6,7 @@ using Xunit;
 public class MenuTests : Scene {
 
 	static GameObject Button (Type type, GameObject camera, GameObject levels) {
-		GameObject button = new GameObject(type.Name);
-		button.AddComponent<BoxCollider>();
-		Component script = button.AddComponent(type.Name);
-		type.GetField("mainCamera").SetValue(script, camera);
-		type.GetField("levelsAnchor")?.SetValue(script, levels);
-		return button;
+		return Button(type, ("mainCamera", camera), ("levelsAnchor", levels)).gameObject;
 	}
 
 	[Theory]
@@ -89,12 +84,7 @@ public class MenuTests : Scene {
 		Clips(background, "menuRotate");
 		tab.SetActive(false);
 		blocker.SetActive(false);
-		GameObject button = new GameObject(type.Name);
-		button.AddComponent<BoxCollider>();
-		Component script = button.AddComponent(type.Name);
-		type.GetField("menuBackground").SetValue(script, background);
-		type.GetField(tabField).SetValue(script, tab);
-		type.GetField("disableClicksAnchor").SetValue(script, blocker);
+		GameObject button = Button(type, ("menuBackground", background), (tabField, tab), ("disableClicksAnchor", blocker)).gameObject;
 		Run(0);
 
 		Engine.Click(button);

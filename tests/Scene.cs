@@ -24,6 +24,13 @@ public abstract class Scene {
 		return script;
 	}
 
+	// The same, for a script named by its type, with the fields that it has among those given.
+	protected static Component Button (Type type, params (string field, object value)[] fields) {
+		Component script = Make<BoxCollider>(type.Name).gameObject.AddComponent(type.Name);
+		foreach (var (field, value) in fields) type.GetField(field)?.SetValue(script, value);
+		return script;
+	}
+
 	protected static Animation Clips (GameObject go, params string[] names) {
 		Animation animation = go.AddComponent<Animation>();
 		foreach (string name in names) animation.AddClip(new AnimationClip { length = 1 }, name);
