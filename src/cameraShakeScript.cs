@@ -18,9 +18,9 @@ public class cameraShakeScript : MonoBehaviour {
 		
 		// Dies away over about a second, then the camera is back where it stood.
 		shakeIntensity -= shakeDecay * Time.deltaTime;
-		transform.position = restPosition;
 		if(shakeIntensity > 0)
 			transform.position = restPosition + new Vector3(Random.Range(-shakeIntensity, shakeIntensity), Random.Range(-shakeIntensity, shakeIntensity), Random.Range(-shakeIntensity, shakeIntensity));
+		else	transform.position = restPosition;
 		
 	}
 	

@@ -146,15 +146,13 @@ namespace UnityEngine {
 			Deliver(behaviour, "OnDestroy", false, null);
 		}
 
-		// Every object not kept by DontDestroyOnLoad goes; the kept ones hear OnLevelWasLoaded.
+		// Every root object not kept by DontDestroyOnLoad goes, with its children; the kept ones hear
+		// OnLevelWasLoaded.
 		static void LoadLevel () {
 			string name = levelToLoad;
 			levelToLoad = null;
-			foreach (GameObject go in scene.ToList()) {
-				GameObject root = go;
-				while (root.transform.parent != null) root = root.transform.parent.gameObject;
-				if (!root.kept) Remove(go);
-			}
+			foreach (GameObject go in scene.ToList())
+				if (go.transform.parent == null && !go.kept) Remove(go);
 			Application.loadedLevelName = name;
 			Time.levelLoadTime = Time.time;
 			if (!levels.Contains(name)) levels.Add(name);
