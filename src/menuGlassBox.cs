@@ -15,12 +15,12 @@ public class menuGlassBox : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The fragments are spawned first. Destroy takes effect at the end of the frame, so the
-	/// coroutine's later steps after yield do not run.
+	/// The box stops colliding at once; the coroutine splits one submesh a frame, then hides and
+	/// removes the box.
 	/// </summary>
 	public virtual void OnCollisionEnter (Collision collision) {
 		StartCoroutine(SplitMesh());
-		Destroy(gameObject);
+		collider.enabled = false;
 	}
 	
 	// SplitMesh() - Splits mesh into triangles
@@ -80,8 +80,7 @@ public class menuGlassBox : MonoBehaviour {
 	            
 	        }
 	        
-	        // One submesh per frame, but only the first batch runs because the box is destroyed at
-	        // the end of this frame.
+	        // One submesh per frame.
 	        yield return null;
 		}
 		

@@ -9,6 +9,7 @@ public class GlassBoxTests : Scene {
 	static glassBoxSpawnScript Spawner () {
 		GameObject box = new GameObject("glassBox");
 		box.AddComponent<menuGlassBox>();
+		box.AddComponent<BoxCollider>();
 		Mesh mesh = new Mesh { vertices = new Vector3[4], normals = new Vector3[4], uv = new Vector2[4], triangles = new[] { 0, 1, 2, 0, 2, 3 } };
 		box.AddComponent<MeshFilter>().mesh = mesh;
 		box.AddComponent<MeshRenderer>().material = new Material();
@@ -49,7 +50,7 @@ public class GlassBoxTests : Scene {
 		Assert.Equal(-1, reflection.transform.localScale.y);
 		Run(4.5f);
 		Assert.Equal(4, Named("Triangle").Length);
-		Run(1.25f);
+		Run(1.5f);
 		Assert.Empty(Named("Triangle"));
 	}
 
