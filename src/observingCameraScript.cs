@@ -18,11 +18,9 @@ public class observingCameraScript : MonoBehaviour {
     private bool canDrag;
 
 	public virtual void  Start (){
-	    var wert = 60;
 	    // Tilts the camera 60 degrees down on x; the position after this becomes the reset point
 	    // used by OnDisable.
-	    var localEulerAngles = transform.localEulerAngles; transform.localEulerAngles = localEulerAngles = 
-        new Vector3 (localEulerAngles.x = wert, localEulerAngles.y, localEulerAngles.z);
+	    transform.localEulerAngles = new Vector3 (60, transform.localEulerAngles.y, transform.localEulerAngles.z);
 	    defaultPosition = transform.position;
 	}
     
@@ -50,11 +48,9 @@ public class observingCameraScript : MonoBehaviour {
 		
 		// Delta since the last frame, not since press, because dragOrigin is updated at the end;
 		// mouse up by 10 pixels moves z back by 1.
-		var mousePosition = dragOrigin - Input.mousePosition;
-		var z = transform.position.z + mousePosition.y * dragSpeed;
-		var position = transform.position; transform.position = position = new Vector3 (position.x, position.y, position.z = z);
-	    var x = transform.position.x + mousePosition.x * dragSpeed;
-	    var vector3 = transform.position; transform.position = vector3 = new Vector3 (vector3.x = x, vector3.y, vector3.z);
+		var mouseDelta = dragOrigin - Input.mousePosition;
+		transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z + mouseDelta.y * dragSpeed);
+	    transform.position = new Vector3 (transform.position.x + mouseDelta.x * dragSpeed, transform.position.y, transform.position.z);
 	    
         // Clamps use each wall's localScale.y as its thickness; the back wall clamp has no
         // borderDistance margin, unlike the other three.
