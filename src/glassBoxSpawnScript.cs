@@ -39,14 +39,9 @@ public class glassBoxSpawnScript : MonoBehaviour {
 		// interval later.
 		Instantiate(glassBox, transform.position, transform.rotation);
 		
-		Vector3 position;
-		
-		position = transform.position;
+		Vector3 position = transform.position;
 		// Only x and z are randomized. y keeps the spawner's scene height.
 		position.x = Random.Range(-47.73611f, 46.81256f);
-		transform.position = position;
-		
-		position = transform.position;
 		position.z = Random.Range(-43.95197f, 46.80482f);
 		transform.position = position;
 		

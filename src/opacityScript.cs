@@ -11,7 +11,7 @@ public class opacityScript : MonoBehaviour {
     public GUITexture menuButton;
 	public virtual void  Start (){
 	    // Pushes the overlay to z 10, which decides its draw order among GUI textures.
-	    var position = transform.position; transform.position = position = new Vector3 (position.x, position.y, position.z = 10);
+	    transform.position = new Vector3 (transform.position.x, transform.position.y, 10);
 	}
 	
 	public virtual void  Update (){

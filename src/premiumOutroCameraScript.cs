@@ -15,7 +15,6 @@ public class premiumOutroCameraScript : MonoBehaviour {
 		// Completion is recorded and saved before the sequence, so leaving early still counts.
 		PlayerPrefs.SetInt("premium_game_completed", 1);
 		PlayerPrefs.Save();
-		var cameraAnimation = GetComponent(typeof(Animation)) as Animation;
 		// Each line stays up about five seconds; stone groups 2 to 5 appear one per line, adding
 		// shapes as the text goes on.
 		yield return new WaitForSeconds(4);
