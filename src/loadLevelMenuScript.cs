@@ -74,7 +74,7 @@ public class loadLevelMenuScript : MonoBehaviour {
 	
 	public virtual bool isPlayable () {
 		// Unlocked when "<name>_playable" is 1, or when test mode is on.
-		return PlayerPrefs.GetInt(gameObject.name + "_playable") == 1 || PlayerPrefs.GetInt("testing_mode") == 1 ? true : false;
+		return PlayerPrefs.GetInt(gameObject.name + "_playable") == 1 || PlayerPrefs.GetInt("testing_mode") == 1;
 	}
 	
 	// Require for fully typed RuntimeServices mixing

@@ -31,8 +31,8 @@ public class menuSoundPlayerScript : MonoBehaviour {
 		// defaults.
 		yield return new WaitForSeconds(0.1f);
 		// The "sound" setting is 0 or 1, so the volume becomes fully muted or full.
-		AudioListener.volume = (float)PlayerPrefs.GetInt("sound");
-		audio.volume = (float)PlayerPrefs.GetInt("sound");
+		AudioListener.volume = PlayerPrefs.GetInt("sound");
+		audio.volume = PlayerPrefs.GetInt("sound");
 	}
 	
 	// Require for fully typed RuntimeServices mixing
